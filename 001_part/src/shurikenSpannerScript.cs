@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class shurikenSpannerScript : MonoBehaviour {
+	public GameObject gameObjectToBeInstantiated;
     private float firstSpawnAfter = 2.0f;
     private float spawnEvery = 1f;
 	private float maxUp = 2f, maxDown = -2f;
