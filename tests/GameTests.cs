@@ -146,13 +146,14 @@ public class GameTests
 	}
 
 	[Fact]
-	public void PostGameButtonsReplayOpenTheStoreLinksAndGoToTheMenu ()
+	public void PostGameButtonsReplayOpenTheStoreLinksShowTheLeaderboardAndGoToTheMenu ()
 	{
 		StartRound ("samsung");
 		PlayerLives.livesLeft = 0;
-		Run ("wait 0.1", "tap moreGamesButton", "tap rateGameButton");
+		Run ("wait 0.1", "tap moreGamesButton", "tap rateGameButton", "tap leaderboardsButton");
 		Assert.Equal (1, Said ("Application.OpenURL(https://example.com/more/samsung)"));
 		Assert.Equal (1, Said ("Application.OpenURL(https://example.com/rate/samsung)"));
+		Assert.Equal (1, Said ("Social.ShowLeaderboardUI()"));
 		Run ("tap playAgainButton", "wait 0.1");
 		Assert.Equal (5, PlayerLives.livesLeft);
 		Assert.Equal ("Score\n0", GameObject.Find ("ScoreText").GetComponent<TextMesh> ().text);

@@ -180,6 +180,7 @@ public class MainGame : MonoBehaviour
 	
 	public void Showleaderboards ()
 	{
+		Social.ShowLeaderboardUI ();
 	}
 	
 	public void ShowRateGameLink ()
