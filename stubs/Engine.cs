@@ -156,7 +156,11 @@ namespace UnityEngine
 	{
 		public static int targetFrameRate;
 
-		public static void LoadLevel (string name) { Host.next = name; }
+		public static void LoadLevel (string name)
+		{
+			Host.Print ("Application.LoadLevel(" + name + ")");
+			Host.next = name;
+		}
 
 		public static void OpenURL (string url) { Host.Print ("Application.OpenURL(" + url + ")"); }
 
@@ -282,12 +286,15 @@ namespace UnityEngine
 				Send (c, "Update");
 			for (int i = 0; i < invokes.Count; i++) {
 				var v = invokes[i];
-				if (v.target.gameObject.destroyed || (v.due <= Time.time && v.every <= 0))
+				if (v.target.gameObject.destroyed)
 					invokes.RemoveAt (i--);
-				else if (v.due <= Time.time)
-					invokes[i] = (v.target, v.method, v.due + v.every, v.every);
-				if (!v.target.gameObject.destroyed && v.due <= Time.time)
+				else if (v.due <= Time.time) {
+					if (v.every > 0)
+						invokes[i] = (v.target, v.method, v.due + v.every, v.every);
+					else
+						invokes.RemoveAt (i--);
 					Send (v.target, v.method);
+				}
 			}
 			foreach (Rigidbody2D r in Running (objects.ToList ()).OfType<Rigidbody2D> ()) {
 				Vector3 p = r.transform.position;
