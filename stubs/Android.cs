@@ -9,7 +9,7 @@ namespace UnityEngine
 	{
 		Dictionary<string, object> fields = new Dictionary<string, object> ();
 
-		public AndroidJavaObject (string className, params object[] args) { }
+		public AndroidJavaObject (string className) { }
 
 		public T Call<T> (string methodName, params object[] args) { return (T)(object)new AndroidJavaObject (methodName); }
 
