@@ -18,30 +18,30 @@ public class AdmobPersistentObject : MonoBehaviour
 		AndroidJavaObject activity = thePlayer.GetStatic<AndroidJavaObject>("currentActivity");
 		AndroidJavaObject windowManager = activity.Call<AndroidJavaObject>("getWindowManager");
 		AndroidJavaObject defaultDisplay = windowManager.Call<AndroidJavaObject>("getDefaultDisplay");
-		defaultDisplay.Call("getMetrics",(displayMetrics));
+		defaultDisplay.Call("getMetrics", displayMetrics);
 		 //find valid metrics
 		
 		var localDensity  = displayMetrics.Get<float>("density");
 		var densityType  = displayMetrics.Get<int>("densityDpi");
-		var y = displayMetrics.Get<int>("heightPixels");
-		var x= displayMetrics.Get<int>("widthPixels");
-		var p = displayMetrics.Get<float>("scaledDensity");
+		var heightPixels = displayMetrics.Get<int>("heightPixels");
+		var widthPixels = displayMetrics.Get<int>("widthPixels");
+		var scaledDensity = displayMetrics.Get<float>("scaledDensity");
 		var xdpi = displayMetrics.Get<float>("xdpi");
 		var ydpi = displayMetrics.Get<float>("ydpi");
 		
 		// Physical size is pixels divided by dots per inch. For example, 1080 px at 480 xdpi gives
 		// 2.25 inches.
-		widthInches = (UnityScript.Lang.UnityBuiltins.parseFloat(x)/xdpi) ;// width in inches
-		heightInches = (UnityScript.Lang.UnityBuiltins.parseFloat(y)/ydpi) ;// height in inches
+		widthInches = (UnityScript.Lang.UnityBuiltins.parseFloat(widthPixels)/xdpi) ;// width in inches
+		heightInches = (UnityScript.Lang.UnityBuiltins.parseFloat(heightPixels)/ydpi) ;// height in inches
 		
 		debugText.text = 
 		
 		"android.util.DisplayMetrics" +
 		"\nDensity: " + localDensity + 
 		"\nDensityDPI: " + densityType +
-		"\nHeightPixels: " + y + 
-		"\nWidthPixels: " + x +
-		"\nScaledDensity: " + p + 
+		"\nHeightPixels: " + heightPixels + 
+		"\nWidthPixels: " + widthPixels +
+		"\nScaledDensity: " + scaledDensity + 
 		"\nXDPI: " + xdpi +
 		"\nYDPI: " + ydpi +
 		"\n." + 
