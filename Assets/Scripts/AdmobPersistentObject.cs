@@ -31,8 +31,8 @@ public class AdmobPersistentObject : MonoBehaviour
 		
 		// Physical size is pixels divided by dots per inch. For example, 1080 px at 480 xdpi gives
 		// 2.25 inches.
-		widthInches = (UnityScript.Lang.UnityBuiltins.parseFloat(widthPixels)/xdpi) ;// width in inches
-		heightInches = (UnityScript.Lang.UnityBuiltins.parseFloat(heightPixels)/ydpi) ;// height in inches
+		widthInches = widthPixels / xdpi; // width in inches
+		heightInches = heightPixels / ydpi; // height in inches
 		
 		debugText.text = 
 		
