@@ -24,17 +24,17 @@ public class CreateProtectors : MonoBehaviour
 		
 		if (!dead) {
 
-			for (int touchCount = 0; touchCount < Input.touchCount; touchCount++) {
-				Vector2 pos = Input.GetTouch (touchCount).position;
-				Vector3 v = Camera.main.ScreenToWorldPoint (new Vector3 ((pos.x), (pos.y), camera.nearClipPlane));
+			for (int touchIndex = 0; touchIndex < Input.touchCount; touchIndex++) {
+				Vector2 pos = Input.GetTouch (touchIndex).position;
+				Vector3 worldPoint = Camera.main.ScreenToWorldPoint (new Vector3 (pos.x, pos.y, camera.nearClipPlane));
 
 				// Only a new touch places a shield, at most one per 0.3 seconds, and never below
 				// world y -2.5.
-				if (Input.GetTouch (touchCount).phase == TouchPhase.Began && gapTime > 0.3f && v.y > -2.5f) {
+				if (Input.GetTouch (touchIndex).phase == TouchPhase.Began && gapTime > 0.3f && worldPoint.y > -2.5f) {
 					Debug.Log("touch");
 					// Touch
 
-					Instantiate (Protector, new Vector3 (v.x, v.y, -5), Quaternion.identity);
+					Instantiate (Protector, new Vector3 (worldPoint.x, worldPoint.y, -5), Quaternion.identity);
 					gapTime = 0;
 				}
 			}

@@ -100,7 +100,7 @@ public class MainGame : MonoBehaviour
 			// A time scale of 0 stops physics and every timer driven by scaled time.
 			Time.timeScale = 0;//to pause
 			
-			if ((!pausedPopUp.active)) {
+			if (!pausedPopUp.active) {
 				pausedPopUp.SetActive(true);
 			}
 		} 
